@@ -156,6 +156,14 @@ namespace PPInsert
         void About();
         [DispId(0x60030011), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         void SendBufferedData();
+        [DispId(1745027075)]
+        short CommPort { get; set; }
+        [DispId(1745027074)]
+        string Settings { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(1745027073)]
+        string CardData { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+        [DispId(1745027072)]
+        bool PortOpen { get; set; }
     }
 
     /// <summary>

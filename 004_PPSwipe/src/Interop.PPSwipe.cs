@@ -108,6 +108,18 @@ namespace PPSwipe {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809359)]
         public virtual extern void About();
+
+        [DispId(1745027075)]
+        public virtual extern short CommPort { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
+
+        [DispId(1745027074)]
+        public virtual extern string Settings { [MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)][param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(1745027073)]
+        public virtual extern string CardData { [MethodImpl(MethodImplOptions.InternalCall)][return: MarshalAs(UnmanagedType.BStr)] get; [MethodImpl(MethodImplOptions.InternalCall)][param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(1745027072)]
+        public virtual extern bool PortOpen { [MethodImpl(MethodImplOptions.InternalCall)] get; [MethodImpl(MethodImplOptions.InternalCall)] set; }
     }
 
     /// <summary>
@@ -155,6 +167,18 @@ namespace PPSwipe {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610809359)]
         void About();
+
+        [DispId(1745027075)]
+        short CommPort { get; set; }
+
+        [DispId(1745027074)]
+        string Settings { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(1745027073)]
+        string CardData { [return: MarshalAs(UnmanagedType.BStr)] get; [param: MarshalAs(UnmanagedType.BStr)] set; }
+
+        [DispId(1745027072)]
+        bool PortOpen { get; set; }
     }
 
     /// <summary>
@@ -187,5 +211,14 @@ namespace PPSwipe {
     public interface __PortPowerSwipe_Event
     {
       event __PortPowerSwipe_CardDataChangedEventHandler CardDataChanged;
+    }
+
+    internal sealed partial class __PortPowerSwipe_EventProvider
+    {
+        event __PortPowerSwipe_CardDataChangedEventHandler __PortPowerSwipe_Event.CardDataChanged
+        {
+            add { this.add_CardDataChanged(value); }
+            remove { this.remove_CardDataChanged(value); }
+        }
     }
 }
