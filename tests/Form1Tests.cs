@@ -130,8 +130,8 @@ namespace USBHIDCsharpDemo.Tests
         [Fact]
         public void SavedDefaultSettingIsReadBackInALaterRun()
         {
-            string key = "key" + Guid.NewGuid().ToString("N");
-            Ui.Answer(() => Click("SaveDefSetting"), key, "stored");
+            string value = Guid.NewGuid().ToString();
+            Ui.Answer(() => Click("SaveDefSetting"), "savedByTest", value);
             form.Close();
             form = new Form1();
             form.Show();
@@ -140,8 +140,8 @@ namespace USBHIDCsharpDemo.Tests
                 Click("GetDefSetting");
                 Click("GetDefSetting");
                 Click("GetDefSetting");
-            }, key, "", "unknown" + key, "fallback", "unknown" + key, "");
-            Assert.Equal(new[] { "stored", "fallback", "" }, seen.Where(text => !text.StartsWith("> ")));
+            }, "savedByTest", "", "neverSaved", "fallback", "neverSaved", "");
+            Assert.Equal(new[] { value, "fallback", "" }, seen.Where(text => !text.StartsWith("> ")));
         }
 
         [Fact]
