@@ -19,6 +19,7 @@ namespace USBHIDCsharpDemo.Tests
 
         public void Dispose()
         {
+            form.Close();
             form.Dispose();
         }
 
