@@ -115,6 +115,22 @@ namespace USBHIDCsharpDemo.Tests
         }
 
         [Fact]
+        public void DisplacementThatIsNoShortIsShownAndEndsTheCommand()
+        {
+            ReadCard();
+            var seen = Ui.Answer(() =>
+            {
+                Click("FindElement", "Track 1");
+                Click("FindElement", "Track 2");
+                Click("FindElement", "Track 3");
+            }, "^", "x", "=", "", "=", "99999");
+            Assert.Equal(9, seen.Count);
+            Assert.StartsWith("System.FormatException", seen[2]);
+            Assert.StartsWith("System.FormatException", seen[5]);
+            Assert.StartsWith("System.OverflowException", seen[8]);
+        }
+
+        [Fact]
         public void CancelAtAnyPromptEndsTheCommand()
         {
             ReadCard();

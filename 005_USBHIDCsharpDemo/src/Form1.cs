@@ -166,8 +166,17 @@ namespace USBHID_Csharp_Demo
             if (inputResult == 1)
             {
                 // The cast truncates toward zero: "3.9" gives 3 and "-1.5" gives -1. A value
-                // outside -32768..32767 throws OverflowException.
-                nDisp = (short)Convert.ToDecimal(inputString);
+                // outside -32768..32767 throws OverflowException; that, or text that is no
+                // number, is shown and ends the command.
+                try
+                {
+                    nDisp = (short)Convert.ToDecimal(inputString);
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(ex.ToString());
+                    return;
+                }
             }
             else
             {
@@ -243,7 +252,15 @@ namespace USBHID_Csharp_Demo
             while (inputResult == 0);
             if (inputResult == 1)
             {
-                nDisp = (short)Convert.ToDecimal(inputString);
+                try
+                {
+                    nDisp = (short)Convert.ToDecimal(inputString);
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(ex.ToString());
+                    return;
+                }
             }
             else
             {
@@ -318,7 +335,15 @@ namespace USBHID_Csharp_Demo
             while (inputResult == 0);
             if (inputResult == 1)
             {
-                nDisp = (short)Convert.ToDecimal(inputString);
+                try
+                {
+                    nDisp = (short)Convert.ToDecimal(inputString);
+                }
+                catch (System.Exception ex)
+                {
+                    MessageBox.Show(ex.ToString());
+                    return;
+                }
             }
             else
             {

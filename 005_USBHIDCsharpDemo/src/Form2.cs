@@ -21,6 +21,7 @@ namespace USBHID_Csharp_Demo
             {
                 lblMessage.Text = Form1.msgText;
                 txtInput.Text = "";
+                ActiveControl = txtInput;
             }
         }
 
