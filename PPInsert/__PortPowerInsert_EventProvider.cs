@@ -21,9 +21,9 @@ namespace PPInsert
             IConnectionPoint point = null;
             // Interface ID of the event interface whose connection point is requested from the
             // container.
-            Guid riid = new Guid(new byte[] { 0xeb, 0x7d, 0x5d, 0x61, 0x61, 0x2e, 0x30, 0x4d, 0x8f, 0xd2, 0x58, 0xf1, 0x51, 0x3a, 9, 60 });
-            ((IConnectionPointContainer)this.m_ConnectionPointContainer).FindConnectionPoint(ref riid, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            Guid riid = typeof(__PortPowerInsert).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref riid, out point);
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -40,15 +40,15 @@ namespace PPInsert
                 {
                     this.Init();
                 }
-                __PortPowerInsert_SinkHelper value = new __PortPowerInsert_SinkHelper();
+                __PortPowerInsert_SinkHelper helper = new __PortPowerInsert_SinkHelper();
                 int pdwCookie = 0;
                 // Advise runs before the delegate is stored and the helper is listed. If Advise
                 // throws, nothing is added to m_aEventSinkHelpers.
-                this.m_ConnectionPoint.Advise(value, out pdwCookie);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
                 // The cookie is kept on the helper because Unadvise needs it later.
-                value.m_dwCookie = pdwCookie;
-                value.m_CardDataChangedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(value);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_CardDataChangedDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -65,12 +65,12 @@ namespace PPInsert
                 {
                     this.Init();
                 }
-                __PortPowerInsert_SinkHelper value = new __PortPowerInsert_SinkHelper();
+                __PortPowerInsert_SinkHelper helper = new __PortPowerInsert_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(value, out pdwCookie);
-                value.m_dwCookie = pdwCookie;
-                value.m_CardInsertedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(value);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_CardInsertedDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -87,12 +87,12 @@ namespace PPInsert
                 {
                     this.Init();
                 }
-                __PortPowerInsert_SinkHelper value = new __PortPowerInsert_SinkHelper();
+                __PortPowerInsert_SinkHelper helper = new __PortPowerInsert_SinkHelper();
                 int pdwCookie = 0;
-                this.m_ConnectionPoint.Advise(value, out pdwCookie);
-                value.m_dwCookie = pdwCookie;
-                value.m_CardRemovedDelegate = handler;
-                this.m_aEventSinkHelpers.Add(value);
+                this.m_ConnectionPoint.Advise(helper, out pdwCookie);
+                helper.m_dwCookie = pdwCookie;
+                helper.m_CardRemovedDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {

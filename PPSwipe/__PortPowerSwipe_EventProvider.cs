@@ -17,11 +17,9 @@ namespace PPSwipe
 		 private void Init()
 		{
 			IConnectionPoint connectionPoint = null;
-			Guid guid = new Guid(new byte[] { 
-				0xbb, 0x39, 0x79, 0xe5, 0x3f, 0x30, 0xb8, 0x4f, 190, 0x31, 0x19, 0x8d, 0xc1, 0xc9, 0x11, 0xde
-			 } );
+			Guid guid = typeof( __PortPowerSwipe ).GUID;
 			this.m_ConnectionPointContainer.FindConnectionPoint( ref guid, out connectionPoint );
-			this.m_ConnectionPoint = ( IConnectionPoint ) connectionPoint;
+			this.m_ConnectionPoint = connectionPoint;
 			this.m_aEventSinkHelpers = new ArrayList();
 		}
 		 public void add_CardDataChanged( __PortPowerSwipe_CardDataChangedEventHandler handler )
@@ -29,15 +27,15 @@ namespace PPSwipe
 			Monitor.Enter( this );
 			try
 			{
-				int num;
+				int cookie;
 				if ( this.m_ConnectionPoint == null )
 				{
 					this.Init();
 				}
 				__PortPowerSwipe_SinkHelper helper = new __PortPowerSwipe_SinkHelper();
 				// If Advise throws, the helper is never added to the list.
-				this.m_ConnectionPoint.Advise( helper, out num );
-				helper.m_dwCookie = num;
+				this.m_ConnectionPoint.Advise( helper, out cookie );
+				helper.m_dwCookie = cookie;
 				helper.m_CardDataChangedDelegate = handler;
 				this.m_aEventSinkHelpers.Add( helper );
 			}
