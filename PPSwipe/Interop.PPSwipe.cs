@@ -36,7 +36,6 @@ namespace PPSwipe {
             if (m_CardDataChangedDelegate != null)
             {
                 m_CardDataChangedDelegate();
-                return;
             }
         }
 

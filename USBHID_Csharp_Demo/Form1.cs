@@ -73,7 +73,7 @@ namespace USBHID_Csharp_Demo
             lblPortOpen.Text = Convert.ToString(axPortPowerInsert1.PortOpen);
             lblCardData.Text = axPortPowerInsert1.CardData;
             lblCommPort.Text = Convert.ToString(axPortPowerInsert1.CommPort);
-            lblSettings.Text = Convert.ToString(axPortPowerInsert1.Settings);
+            lblSettings.Text = axPortPowerInsert1.Settings;
         }
 
         private void aboutToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
@@ -204,7 +204,7 @@ namespace USBHID_Csharp_Demo
             try
             {
                 // Errors from the control are shown as text instead of ending the program.
-                MessageBox.Show(axPortPowerInsert1.FindElement(nTrack, strCharRef, (short)nDisp, strLength));
+                MessageBox.Show(axPortPowerInsert1.FindElement(nTrack, strCharRef, nDisp, strLength));
             }
             catch (System.Exception ex)
             {
@@ -288,7 +288,7 @@ namespace USBHID_Csharp_Demo
             Int16 nTrack = 2;
             try
             {
-                MessageBox.Show(axPortPowerInsert1.FindElement(nTrack, strCharRef, (short)nDisp, strLength));
+                MessageBox.Show(axPortPowerInsert1.FindElement(nTrack, strCharRef, nDisp, strLength));
             }
             catch (System.Exception ex)
             {
@@ -371,7 +371,7 @@ namespace USBHID_Csharp_Demo
             Int16 nTrack = 3;
             try
             {
-                MessageBox.Show(axPortPowerInsert1.FindElement(nTrack, strCharRef, (short)nDisp, strLength));
+                MessageBox.Show(axPortPowerInsert1.FindElement(nTrack, strCharRef, nDisp, strLength));
             }
             catch (System.Exception ex)
             {
