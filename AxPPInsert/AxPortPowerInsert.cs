@@ -31,21 +31,21 @@ namespace AxPPInsert
         {
             get
             {
-                PPInsert._PortPowerInsert oCX = this.ocx;
-                if (oCX == null)
+                PPInsert._PortPowerInsert ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("CommPort", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return oCX.CommPort;
+                return ocx.CommPort;
             }
             set
             {
-                PPInsert._PortPowerInsert oCX = this.ocx;
-                if (oCX == null)
+                PPInsert._PortPowerInsert ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("CommPort", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                oCX.CommPort = value;
+                ocx.CommPort = value;
             }
         }
 
@@ -55,21 +55,21 @@ namespace AxPPInsert
         {
             get
             {
-                PPInsert._PortPowerInsert oCX = this.ocx;
-                if (oCX == null)
+                PPInsert._PortPowerInsert ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("Settings", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return oCX.Settings;
+                return ocx.Settings;
             }
             set
             {
-                PPInsert._PortPowerInsert oCX = this.ocx;
-                if (oCX == null)
+                PPInsert._PortPowerInsert ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("Settings", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                oCX.Settings = value;
+                ocx.Settings = value;
             }
         }
 
@@ -79,21 +79,21 @@ namespace AxPPInsert
         {
             get
             {
-                PPInsert._PortPowerInsert oCX = this.ocx;
-                if (oCX == null)
+                PPInsert._PortPowerInsert ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("CardData", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return oCX.CardData;
+                return ocx.CardData;
             }
             set
             {
-                PPInsert._PortPowerInsert oCX = this.ocx;
-                if (oCX == null)
+                PPInsert._PortPowerInsert ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("CardData", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                oCX.CardData = value;
+                ocx.CardData = value;
             }
         }
 
@@ -103,21 +103,21 @@ namespace AxPPInsert
         {
             get
             {
-                PPInsert._PortPowerInsert oCX = this.ocx;
-                if (oCX == null)
+                PPInsert._PortPowerInsert ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("PortOpen", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return oCX.PortOpen;
+                return ocx.PortOpen;
             }
             set
             {
-                PPInsert._PortPowerInsert oCX = this.ocx;
-                if (oCX == null)
+                PPInsert._PortPowerInsert ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("PortOpen", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                oCX.PortOpen = value;
+                ocx.PortOpen = value;
             }
         }
 
@@ -129,32 +129,32 @@ namespace AxPPInsert
 
         public virtual string GetTrack(ref short trackNum)
         {
-            PPInsert._PortPowerInsert oCX = this.ocx;
-            if (oCX == null)
+            PPInsert._PortPowerInsert ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("GetTrack", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.GetTrack(ref trackNum);
+            return ocx.GetTrack(ref trackNum);
         }
 
         public virtual string GetFName()
         {
-            PPInsert._PortPowerInsert oCX = this.ocx;
-            if (oCX == null)
+            PPInsert._PortPowerInsert ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("GetFName", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.GetFName();
+            return ocx.GetFName();
         }
 
         public virtual string GetLName()
         {
-            PPInsert._PortPowerInsert oCX = this.ocx;
-            if (oCX == null)
+            PPInsert._PortPowerInsert ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("GetLName", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.GetLName();
+            return ocx.GetLName();
         }
 
         public virtual string FindElement(short trackNum, string refChar, short displacement, string numDigits)
@@ -163,8 +163,8 @@ namespace AxPPInsert
             {
                 throw new AxHost.InvalidActiveXStateException("FindElement", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray = new object[] { trackNum, refChar, displacement, numDigits, Missing.Value };
-            return (string)typeof(PPInsert._PortPowerInsert).GetMethod("FindElement").Invoke(this.ocx, objArray);
+            object[] arguments = new object[] { trackNum, refChar, displacement, numDigits, Missing.Value };
+            return (string)typeof(PPInsert._PortPowerInsert).GetMethod("FindElement").Invoke(this.ocx, arguments);
         }
 
         public virtual string GetDefSetting(string key)
@@ -173,48 +173,48 @@ namespace AxPPInsert
             {
                 throw new AxHost.InvalidActiveXStateException("GetDefSetting", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            object[] objArray = new object[] { key, "" };
-            return (string)typeof(PPInsert._PortPowerInsert).GetMethod("GetDefSetting").Invoke(this.ocx, objArray);
+            object[] arguments = new object[] { key, "" };
+            return (string)typeof(PPInsert._PortPowerInsert).GetMethod("GetDefSetting").Invoke(this.ocx, arguments);
         }
 
         public virtual string GetDefSetting(string key, string @default)
         {
-            PPInsert._PortPowerInsert oCX = this.ocx;
-            if (oCX == null)
+            PPInsert._PortPowerInsert ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("GetDefSetting", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.GetDefSetting(key, @default);
+            return ocx.GetDefSetting(key, @default);
         }
 
         public virtual void SaveDefSetting(string key, string setting)
         {
-            PPInsert._PortPowerInsert oCX = this.ocx;
-            if (oCX == null)
+            PPInsert._PortPowerInsert ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SaveDefSetting", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            oCX.SaveDefSetting(key, setting);
+            ocx.SaveDefSetting(key, setting);
         }
 
         public virtual short ClearBuffer()
         {
-            PPInsert._PortPowerInsert oCX = this.ocx;
-            if (oCX == null)
+            PPInsert._PortPowerInsert ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("ClearBuffer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.ClearBuffer();
+            return ocx.ClearBuffer();
         }
 
         public virtual void About()
         {
-            PPInsert._PortPowerInsert oCX = this.ocx;
-            if (oCX == null)
+            PPInsert._PortPowerInsert ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("About", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            oCX.About();
+            ocx.About();
         }
 
         protected override void CreateSink()

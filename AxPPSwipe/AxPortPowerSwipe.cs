@@ -39,21 +39,21 @@ namespace AxPPSwipe
             {
                 // Each member copies ocx to a local once, so the null check and the call use the
                 // same reference even if the interface is released between them.
-                PPSwipe._PortPowerSwipe oCX = this.ocx;
-                if (oCX == null)
+                PPSwipe._PortPowerSwipe ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("CommPort", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return oCX.CommPort;
+                return ocx.CommPort;
             }
             set
             {
-                PPSwipe._PortPowerSwipe oCX = this.ocx;
-                if (oCX == null)
+                PPSwipe._PortPowerSwipe ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("CommPort", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                oCX.CommPort = value;
+                ocx.CommPort = value;
             }
         }
 
@@ -63,21 +63,21 @@ namespace AxPPSwipe
         {
             get
             {
-                PPSwipe._PortPowerSwipe oCX = this.ocx;
-                if (oCX == null)
+                PPSwipe._PortPowerSwipe ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("Settings", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return oCX.Settings;
+                return ocx.Settings;
             }
             set
             {
-                PPSwipe._PortPowerSwipe oCX = this.ocx;
-                if (oCX == null)
+                PPSwipe._PortPowerSwipe ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("Settings", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                oCX.Settings = value;
+                ocx.Settings = value;
             }
         }
 
@@ -87,21 +87,21 @@ namespace AxPPSwipe
         {
             get
             {
-                PPSwipe._PortPowerSwipe oCX = this.ocx;
-                if (oCX == null)
+                PPSwipe._PortPowerSwipe ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("CardData", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return oCX.CardData;
+                return ocx.CardData;
             }
             set
             {
-                PPSwipe._PortPowerSwipe oCX = this.ocx;
-                if (oCX == null)
+                PPSwipe._PortPowerSwipe ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("CardData", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                oCX.CardData = value;
+                ocx.CardData = value;
             }
         }
 
@@ -115,21 +115,21 @@ namespace AxPPSwipe
         {
             get
             {
-                PPSwipe._PortPowerSwipe oCX = this.ocx;
-                if (oCX == null)
+                PPSwipe._PortPowerSwipe ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("PortOpen", AxHost.ActiveXInvokeKind.PropertyGet);
                 }
-                return oCX.PortOpen;
+                return ocx.PortOpen;
             }
             set
             {
-                PPSwipe._PortPowerSwipe oCX = this.ocx;
-                if (oCX == null)
+                PPSwipe._PortPowerSwipe ocx = this.ocx;
+                if (ocx == null)
                 {
                     throw new AxHost.InvalidActiveXStateException("PortOpen", AxHost.ActiveXInvokeKind.PropertySet);
                 }
-                oCX.PortOpen = value;
+                ocx.PortOpen = value;
             }
         }
 
@@ -140,32 +140,32 @@ namespace AxPPSwipe
         /// </summary>
         public virtual string GetTrack(ref short trackNum)
         {
-            PPSwipe._PortPowerSwipe oCX = this.ocx;
-            if (oCX == null)
+            PPSwipe._PortPowerSwipe ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("GetTrack", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.GetTrack(ref trackNum);
+            return ocx.GetTrack(ref trackNum);
         }
 
         public virtual string GetFName()
         {
-            PPSwipe._PortPowerSwipe oCX = this.ocx;
-            if (oCX == null)
+            PPSwipe._PortPowerSwipe ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("GetFName", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.GetFName();
+            return ocx.GetFName();
         }
 
         public virtual string GetLName()
         {
-            PPSwipe._PortPowerSwipe oCX = this.ocx;
-            if (oCX == null)
+            PPSwipe._PortPowerSwipe ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("GetLName", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.GetLName();
+            return ocx.GetLName();
         }
 
         public virtual string FindElement(short trackNum, string refChar, short displacement, string numDigits)
@@ -177,8 +177,8 @@ namespace AxPPSwipe
             // Calling the interface through reflection lets Missing.Value stand in for
             // directionBack, so the control applies its own default for that optional argument
             // instead of one this wrapper would have to choose.
-            object[] objArray = new object[] { trackNum, refChar, displacement, numDigits, Missing.Value };
-            return (string)typeof(PPSwipe._PortPowerSwipe).GetMethod("FindElement").Invoke(this.ocx, objArray);
+            object[] arguments = new object[] { trackNum, refChar, displacement, numDigits, Missing.Value };
+            return (string)typeof(PPSwipe._PortPowerSwipe).GetMethod("FindElement").Invoke(this.ocx, arguments);
         }
 
         /// <summary>
@@ -186,12 +186,12 @@ namespace AxPPSwipe
         /// </summary>
         public virtual string FindElement(short trackNum, string refChar, short displacement, string numDigits, ref object directionBack)
         {
-            PPSwipe._PortPowerSwipe oCX = this.ocx;
-            if (oCX == null)
+            PPSwipe._PortPowerSwipe ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("FindElement", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.FindElement(trackNum, refChar, displacement, numDigits, ref directionBack);
+            return ocx.FindElement(trackNum, refChar, displacement, numDigits, ref directionBack);
         }
 
         public virtual string GetDefSetting(string key)
@@ -202,28 +202,28 @@ namespace AxPPSwipe
             }
             // The shorter overload always passes an empty default, so a missing key comes back as
             // whatever the control returns for an empty default rather than as null.
-            object[] objArray = new object[] { key, "" };
-            return (string)typeof(PPSwipe._PortPowerSwipe).GetMethod("GetDefSetting").Invoke(this.ocx, objArray);
+            object[] arguments = new object[] { key, "" };
+            return (string)typeof(PPSwipe._PortPowerSwipe).GetMethod("GetDefSetting").Invoke(this.ocx, arguments);
         }
 
         public virtual string GetDefSetting(string key, string @default)
         {
-            PPSwipe._PortPowerSwipe oCX = this.ocx;
-            if (oCX == null)
+            PPSwipe._PortPowerSwipe ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("GetDefSetting", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.GetDefSetting(key, @default);
+            return ocx.GetDefSetting(key, @default);
         }
 
         public virtual void SaveDefSetting(string key, string setting)
         {
-            PPSwipe._PortPowerSwipe oCX = this.ocx;
-            if (oCX == null)
+            PPSwipe._PortPowerSwipe ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("SaveDefSetting", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            oCX.SaveDefSetting(key, setting);
+            ocx.SaveDefSetting(key, setting);
         }
 
         /// <summary>
@@ -231,22 +231,22 @@ namespace AxPPSwipe
         /// </summary>
         public virtual short ClearBuffer()
         {
-            PPSwipe._PortPowerSwipe oCX = this.ocx;
-            if (oCX == null)
+            PPSwipe._PortPowerSwipe ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("ClearBuffer", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            return oCX.ClearBuffer();
+            return ocx.ClearBuffer();
         }
 
         public virtual void About()
         {
-            PPSwipe._PortPowerSwipe oCX = this.ocx;
-            if (oCX == null)
+            PPSwipe._PortPowerSwipe ocx = this.ocx;
+            if (ocx == null)
             {
                 throw new AxHost.InvalidActiveXStateException("About", AxHost.ActiveXInvokeKind.MethodInvoke);
             }
-            oCX.About();
+            ocx.About();
         }
 
         protected override void CreateSink()
