@@ -30,7 +30,7 @@ namespace USBHID_Csharp_Demo
             this.track1ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.track2ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.track3ToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.getDefStringToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.getDefSettingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.saveDefSettingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.clearBufferToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -82,7 +82,7 @@ namespace USBHID_Csharp_Demo
             this.getFNameToolStripMenuItem,
             this.getLNameToolStripMenuItem,
             this.findElementToolStripMenuItem,
-            this.getDefStringToolStripMenuItem,
+            this.getDefSettingToolStripMenuItem,
             this.saveDefSettingToolStripMenuItem,
             this.aboutToolStripMenuItem,
             this.clearBufferToolStripMenuItem,
@@ -167,12 +167,12 @@ namespace USBHID_Csharp_Demo
             this.track3ToolStripMenuItem.Text = "Track 3";
             this.track3ToolStripMenuItem.Click += new System.EventHandler(this.track3ToolStripMenuItem_Click);
             // 
-            // getDefStringToolStripMenuItem
+            // getDefSettingToolStripMenuItem
             // 
-            this.getDefStringToolStripMenuItem.Name = "getDefStringToolStripMenuItem";
-            this.getDefStringToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
-            this.getDefStringToolStripMenuItem.Text = "GetDefSetting";
-            this.getDefStringToolStripMenuItem.Click += new System.EventHandler(this.getDefStringToolStripMenuItem_Click);
+            this.getDefSettingToolStripMenuItem.Name = "getDefSettingToolStripMenuItem";
+            this.getDefSettingToolStripMenuItem.Size = new System.Drawing.Size(160, 22);
+            this.getDefSettingToolStripMenuItem.Text = "GetDefSetting";
+            this.getDefSettingToolStripMenuItem.Click += new System.EventHandler(this.getDefSettingToolStripMenuItem_Click);
             // 
             // saveDefSettingToolStripMenuItem
             // 
@@ -308,7 +308,7 @@ namespace USBHID_Csharp_Demo
         private System.Windows.Forms.ToolStripMenuItem getFNameToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem getLNameToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem findElementToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem getDefStringToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem getDefSettingToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem saveDefSettingToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem clearBufferToolStripMenuItem;

@@ -383,7 +383,7 @@ namespace USBHID_Csharp_Demo
         /// Reads a stored default setting by key. The optional default is passed only when one was
         /// typed.
         /// </summary>
-        private void getDefStringToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
+        private void getDefSettingToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
         {
             string sRegKey = "";
             string sDef = "";
